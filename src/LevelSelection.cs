@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelSelection : MonoBehaviour
+{
+	public static bool isLvl;
+}
