@@ -53,7 +53,7 @@ public static class Scenes
 	public static void Briefing()
 	{
 		Scenes.buttons.Clear();
-		GameObject camera = Scenes.Make("Main Camera", null, 0f, 5f, -10f);
+		GameObject camera = Scenes.Make("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<SmoothFollow>();
 		CameraTarget cameraTarget = camera.AddComponent<CameraTarget>();
@@ -189,7 +189,7 @@ public static class Scenes
 		enemyRobot.RobobulletSpawn.LookAt(new Vector3(21f, 2.5f, 0f), Vector3.up);
 	}
 
-	public static GameObject Make(string name, GameObject parent = null, float x = 0f, float y = 0f, float z = 0f)
+	private static GameObject Make(string name, GameObject parent = null, float x = 0f, float y = 0f, float z = 0f)
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent?.transform;

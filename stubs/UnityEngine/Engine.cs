@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -67,11 +68,7 @@ namespace UnityEngine
 			List<MonoBehaviour> fresh = Engine.Scripts().FindAll((MonoBehaviour script) => !script.started);
 			foreach (MonoBehaviour script in fresh)
 			{
-				if (!script.awoken)
-				{
-					script.awoken = true;
-					Engine.Send(script, "Awake");
-				}
+				Engine.Send(script, "Awake");
 			}
 			foreach (MonoBehaviour script in fresh)
 			{
@@ -166,7 +163,7 @@ namespace UnityEngine
 			{
 				if (go.activeInHierarchy)
 				{
-					scripts.AddRange(go.components.FindAll((Component c) => c is MonoBehaviour).ConvertAll((Component c) => (MonoBehaviour)c));
+					scripts.AddRange(go.components.OfType<MonoBehaviour>());
 				}
 			}
 			return scripts;
@@ -220,12 +217,9 @@ namespace UnityEngine
 
 		private static void Tell(GameObject go, Collision collision)
 		{
-			foreach (Component component in go.components.ToArray())
+			foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>().ToArray())
 			{
-				if (component is MonoBehaviour script)
-				{
-					Engine.Send(script, "OnCollisionEnter", collision);
-				}
+				Engine.Send(script, "OnCollisionEnter", collision);
 			}
 		}
 	}

@@ -5,8 +5,6 @@ namespace UnityEngine
 {
 	public class MonoBehaviour : Component
 	{
-		internal bool awoken;
-
 		internal bool started;
 
 		public void StartCoroutine(IEnumerator routine)

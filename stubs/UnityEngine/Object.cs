@@ -37,7 +37,6 @@ namespace UnityEngine
 				clone.gameObject = copy;
 				if (clone is MonoBehaviour script)
 				{
-					script.awoken = false;
 					script.started = false;
 				}
 				copy.components.Add(clone);

@@ -30,9 +30,6 @@ namespace UnityEngine
 			return new Quaternion(v.x, v.y, v.z, (float)Math.Cos(half));
 		}
 
-		/// <summary>
-		/// The rotation whose forward is forward and whose up lies in the plane of forward and upwards.
-		/// </summary>
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			Vector3 f = forward.normalized;
