@@ -240,7 +240,7 @@ public class AnimSceneController : MonoBehaviour
 	{
 		if (this.isFade)
 		{
-			if (this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>().color.a < 255f)
+			if (this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>().color.a < 1f)
 			{
 				UnityEngine.UI.Image fadeImage = this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>();
 				fadeImage.color += new UnityEngine.Color(0f, 0f, 0f, 0.075f);

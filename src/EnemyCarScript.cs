@@ -64,21 +64,23 @@ public class EnemyCarScript : MonoBehaviour
 			this.dist = Vector3.Distance(this.PlayerRobot.transform.position, base.transform.position);
 		}
 		// Within 40 units the path pauses and the enemy fires every 3 s. Beyond that it drives on.
-		if (this.dist <= 40f)
+		// A wreck does neither.
+		if (this.dist <= 40f && !this.isDead)
 		{
 			this.hm.Pause();
+			// Child 0 must hold the TrafficCollision. Wheel spin stops while halted and goes
+			// back to 20 when driving.
+			base.transform.GetChild(0).transform.transform.GetComponent<TrafficCollision>().tyrerotationspeed = 0f;
+			// The flash of the last shot shows for one frame.
+			this.muzzleFalsh.SetActive(false);
 			this.shootTime -= Time.deltaTime;
 			if (this.shootTime <= 0f)
 			{
-				// Child 0 must hold the TrafficCollision. Wheel spin stops while halted and goes
-				// back to 20 when driving.
-				base.transform.GetChild(0).transform.transform.GetComponent<TrafficCollision>().tyrerotationspeed = 0f;
 				this.shootTime = 3f;
 				this.ShootPlayer();
-				this.muzzleFalsh.SetActive(false);
 			}
 		}
-		else
+		else if (!this.isDead)
 		{
 			base.transform.GetChild(0).transform.transform.GetComponent<TrafficCollision>().tyrerotationspeed = 20f;
 			this.hm.Resume();

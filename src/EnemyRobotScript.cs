@@ -93,12 +93,13 @@ public class EnemyRobotScript : MonoBehaviour
 		// 30 this first branch applies.
 		if (this.dist <= 30f && !this.isDead)
 		{
+			// The flash of the last shot shows for one frame.
+			this.RoboFlash.SetActive(false);
 			this.shootTime -= Time.deltaTime;
 			if (this.shootTime <= 0f)
 			{
 				this.hm.Pause();
 				this.ShootPlayer();
-				this.RoboFlash.SetActive(false);
 			}
 		}
 		else if (this.dist >= 30f && !this.isDead)

@@ -153,7 +153,10 @@ public class GamePlayTests
 		Assert.True(Scenes.bike.transform.GetChild(1).gameObject.activeSelf);
 		Assert.Equal(1, EnemyRobotScript.enemyDead);
 		Assert.False(Scenes.bike.GetComponent<MapMarker>().isActive);
+		Vector3 wrecked = Scenes.bike.transform.position;
+		this.player.car.transform.position = new Vector3(0f, 0f, -100f);
 		Engine.Run(3.9f);
+		GamePlayTests.Near(wrecked, Scenes.bike.transform.position);
 		Assert.True(Scenes.bike.gameObject.activeSelf);
 		Engine.Run(0.2f);
 		Assert.False(Scenes.bike.gameObject.activeSelf);
