@@ -46,8 +46,8 @@ public class BulletController : MonoBehaviour
 		{
 			this.isFire = true;
 			this.mainCamAudio.PlayOneShot(this.GSound);
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.bulletSpawn1.position, this.bulletSpawn1.rotation);
-			gameObject.GetComponent<Rigidbody>().velocity = gameObject.transform.forward * this.speed;
+			GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.bulletSpawn1.position, this.bulletSpawn1.rotation);
+			bullet.GetComponent<Rigidbody>().velocity = bullet.transform.forward * this.speed;
 		}
 	}
 
@@ -67,8 +67,8 @@ public class BulletController : MonoBehaviour
 			this.isFire = true;
 			this.mainCamAudio.PlayOneShot(this.GSound);
 			this.PlayerRobot.GetComponent<Animator>().Play("shoot");
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.RobobulletSpawn.position, this.RobobulletSpawn.rotation);
-			gameObject.GetComponent<Rigidbody>().velocity = gameObject.transform.forward * this.speed;
+			GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.RobobulletSpawn.position, this.RobobulletSpawn.rotation);
+			bullet.GetComponent<Rigidbody>().velocity = bullet.transform.forward * this.speed;
 			this.RoboFireBtn.SetActive(false);
 			// Static, so every BulletController shares this flag while the shoot animation plays.
 			BulletController.isFireAnim = true;

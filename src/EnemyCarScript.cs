@@ -116,9 +116,9 @@ public class EnemyCarScript : MonoBehaviour
 
 	private void ShootPlayer()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.bulletSpawn.position, this.bulletSpawn.rotation);
+		GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.bulletPrefab, this.bulletSpawn.position, this.bulletSpawn.rotation);
 		// The bullet speed is this enemy's speed field, which is set to 0 on death.
-		gameObject.GetComponent<Rigidbody>().velocity = gameObject.transform.forward * this.speed;
+		bullet.GetComponent<Rigidbody>().velocity = bullet.transform.forward * this.speed;
 		this.muzzleFalsh.SetActive(true);
 	}
 

@@ -123,8 +123,8 @@ public class EnemyRobotScript : MonoBehaviour
 	{
 		base.transform.LookAt(this.target);
 		this.anim.Play("shoot");
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.Robobullet, this.RobobulletSpawn.position, this.RobobulletSpawn.rotation);
-		gameObject.GetComponent<Rigidbody>().velocity = gameObject.transform.forward * this.speed;
+		GameObject bullet = UnityEngine.Object.Instantiate<GameObject>(this.Robobullet, this.RobobulletSpawn.position, this.RobobulletSpawn.rotation);
+		bullet.GetComponent<Rigidbody>().velocity = bullet.transform.forward * this.speed;
 		this.RoboFlash.SetActive(true);
 		this.hm.Pause();
 		this.shootTime = 1f;
