@@ -242,14 +242,12 @@ public class AnimSceneController : MonoBehaviour
 		{
 			if (this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>().color.a < 1f)
 			{
-				UnityEngine.UI.Image fadeImage = this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>();
-				fadeImage.color += new UnityEngine.Color(0f, 0f, 0f, 0.075f);
+				this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>().color += new UnityEngine.Color(0f, 0f, 0f, 0.075f);
 			}
 		}
 		else if (this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>().color.a > 0f)
 		{
-			UnityEngine.UI.Image fadeImage = this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>();
-			fadeImage.color -= new UnityEngine.Color(0f, 0f, 0f, 0.05f);
+			this.fadePanel.transform.GetComponent<UnityEngine.UI.Image>().color -= new UnityEngine.Color(0f, 0f, 0f, 0.05f);
 		}
 	}
 
@@ -263,12 +261,12 @@ public class AnimSceneController : MonoBehaviour
 	/// </summary>
 	private IEnumerator StartFade()
 	{
-		this.fadePanel.gameObject.SetActive(true);
+		this.fadePanel.SetActive(true);
 		this.isFade = true;
 		yield return new WaitForSeconds(0.55f);
 		this.isFade = false;
 		yield return new WaitForSeconds(0.9f);
-		this.fadePanel.gameObject.SetActive(false);
+		this.fadePanel.SetActive(false);
 		yield break;
 	}
 }

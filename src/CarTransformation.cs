@@ -49,10 +49,10 @@ public class CarTransformation : MonoBehaviour
 		this.CarControls.SetActive(false);
 		this.car.SetActive(false);
 		this.carTransformation.SetActive(true);
-		this.mc.GetComponent<VehicleCamera>().target = this.camRef.transform;
+		this.mc.GetComponent<VehicleCamera>().target = this.camRef;
 		this.carTransformation.transform.position = this.car.transform.position;
 		this.carTransformation.transform.rotation = this.car.transform.rotation;
-		this.playerAnim.transform.GetComponent<Animator>().Play("Take 001");
+		this.playerAnim.Play("Take 001");
 		base.StartCoroutine(this.Wait());
 		// This counts every click, including clicks made while a transformation is already
 		// playing.
@@ -70,10 +70,10 @@ public class CarTransformation : MonoBehaviour
 		this.RoboControls.SetActive(false);
 		this.Robot.SetActive(false);
 		this.carTransformation.SetActive(true);
-		this.mc.GetComponent<VehicleCamera>().target = this.camRef.transform;
+		this.mc.GetComponent<VehicleCamera>().target = this.camRef;
 		this.carTransformation.transform.position = this.Robot.transform.position;
 		this.carTransformation.transform.rotation = this.Robot.transform.rotation;
-		this.playerAnim.transform.GetComponent<Animator>().Play("BackAnim");
+		this.playerAnim.Play("BackAnim");
 		base.StartCoroutine(this.Wait2());
 	}
 

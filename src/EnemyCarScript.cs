@@ -70,7 +70,7 @@ public class EnemyCarScript : MonoBehaviour
 			this.hm.Pause();
 			// Child 0 must hold the TrafficCollision. Wheel spin stops while halted and goes
 			// back to 20 when driving.
-			base.transform.GetChild(0).transform.transform.GetComponent<TrafficCollision>().tyrerotationspeed = 0f;
+			base.transform.GetChild(0).GetComponent<TrafficCollision>().tyrerotationspeed = 0f;
 			// The flash of the last shot shows for one frame.
 			this.muzzleFalsh.SetActive(false);
 			this.shootTime -= Time.deltaTime;
@@ -82,7 +82,7 @@ public class EnemyCarScript : MonoBehaviour
 		}
 		else if (!this.isDead)
 		{
-			base.transform.GetChild(0).transform.transform.GetComponent<TrafficCollision>().tyrerotationspeed = 20f;
+			base.transform.GetChild(0).GetComponent<TrafficCollision>().tyrerotationspeed = 20f;
 			this.hm.Resume();
 			this.muzzleFalsh.SetActive(false);
 		}
