@@ -108,7 +108,6 @@ public class AnimSceneController : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.75f);
 		base.Invoke("Starter", 0.3f);
-		yield break;
 	}
 
 	/// <summary>
@@ -197,7 +196,6 @@ public class AnimSceneController : MonoBehaviour
 			this.missionOne(str);
 			base.StartCoroutine(this.MissionCorutine(t, str));
 		}
-		yield break;
 	}
 
 	public void missionOne(string st)
@@ -267,6 +265,5 @@ public class AnimSceneController : MonoBehaviour
 		this.isFade = false;
 		yield return new WaitForSeconds(0.9f);
 		this.fadePanel.SetActive(false);
-		yield break;
 	}
 }

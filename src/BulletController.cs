@@ -87,6 +87,5 @@ public class BulletController : MonoBehaviour
 		this.RoboFireBtn.SetActive(true);
 		this.isFire = false;
 		BulletController.isFireAnim = false;
-		yield break;
 	}
 }

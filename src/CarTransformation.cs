@@ -100,7 +100,6 @@ public class CarTransformation : MonoBehaviour
 		this.mc.GetComponent<VehicleCamera>().distance = 5.1f;
 		this.mc.GetComponent<VehicleCamera>().Angle = 18.91f;
 		this.mc.GetComponent<VehicleCamera>().height = 1.85f;
-		yield break;
 	}
 
 	/// <summary>
@@ -120,6 +119,5 @@ public class CarTransformation : MonoBehaviour
 		this.mc.GetComponent<VehicleCamera>().distance = 5f;
 		this.mc.GetComponent<VehicleCamera>().Angle = 20f;
 		this.mc.GetComponent<VehicleCamera>().height = 1f;
-		yield break;
 	}
 }

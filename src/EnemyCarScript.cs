@@ -126,7 +126,6 @@ public class EnemyCarScript : MonoBehaviour
 	{
 		yield return new WaitForSeconds(4f);
 		base.gameObject.SetActive(false);
-		yield break;
 	}
 
 	private void OnCollisionEnter(Collision collision)

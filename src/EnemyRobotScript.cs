@@ -159,6 +159,5 @@ public class EnemyRobotScript : MonoBehaviour
 		yield return new WaitForSeconds(2f);
 		this.gpc.GetComponent<GamePlayController>().CheckWin();
 		base.gameObject.SetActive(false);
-		yield break;
 	}
 }
